@@ -22,7 +22,7 @@ namespace ForceMsilX86Launcher
             if (loc2.Contains(".x86"))
             {
                 loc2 = loc2.Replace(".x86", "");
-                newDomain.ExecuteAssembly(loc2);
+                newDomain.ExecuteAssembly(loc2, args);
             }
         }
     }
