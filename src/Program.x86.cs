@@ -9,8 +9,6 @@ namespace ForceMsilX86Launcher
     {
         static void Main(string[] args)
         {
-            AppDomain curDomain = AppDomain.CurrentDomain;
-            
             AppDomain newDomain = AppDomain.CreateDomain("otherDomain");
             var loc = Assembly.GetEntryAssembly().Location;
             var folder = Path.GetDirectoryName(loc);
